@@ -15,6 +15,8 @@ public class tileCreator : MonoBehaviour {
 	private float dis;
 	
 	void Start () {
+		tileScript.score = 0;
+		tileScript.prop = 0;
 		mode = PlayerPrefs.GetString("Mode","classic");
 		if (mode == "arcade"){
 			Camera.main.GetComponent<moveTunnelForArcade>().enabled = true;

@@ -32,12 +32,13 @@ public class tileCreatorForArcadeMode : MonoBehaviour {
 				newRow.transform.FindChild(UnityEngine.Random.Range(1,5).ToString()).gameObject.renderer.enabled = true;
 				
 			}
-			// Same extra row after row 40 as classic mode, also named "40".
+			// Same extra row after row 40 as classic mode, also named "40"; it takes the LastRow tag so
+			// the chain goes on from it.
 			if (i == 40){
 				lastRow = GameObject.FindGameObjectWithTag("LastRow");
 				newRow.tag = "Row";
 				newRow = (GameObject)GameObject.Instantiate(row, new Vector3(lastRow.transform.position.x,lastRow.transform.position.y,lastRow.transform.position.z + dis), Quaternion.Euler(0.0f,0.0f,0.0f));
-				newRow.tag = "Row";
+				newRow.tag = "LastRow";
 				newRow.name = i.ToString();
 				newRow.transform.parent = GameObject.Find("tunnel").transform;
 			}

@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Attached to each tile; score and prop are static, so they persist across scene loads until reset
-/// elsewhere.
+/// Attached to each tile; score and prop are static, so they persist across scene loads until
+/// tileCreator.Start resets them when a run starts.
 /// </summary>
 public class tileScript : MonoBehaviour {
 	public float moveDelta;
