@@ -12,7 +12,7 @@ public class ZenModeTimer : MonoBehaviour {
 		timeRemaining = timeRemaining - Time.deltaTime;
 		if (timeRemaining <= 0.0f){
 			timeRemaining = 0.0f;
-			PlayerPrefs.SetInt("Score",tileScript.prop);
+			PlayerPrefs.SetInt("Score",tileScript.currentScore);
 			Application.LoadLevel(2);
 		}
 		GameObject.Find("TimeInfo").GetComponent<GUIText>().text = timeRemaining.ToString("0.00");

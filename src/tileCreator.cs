@@ -16,7 +16,7 @@ public class tileCreator : MonoBehaviour {
 	
 	void Start () {
 		tileScript.score = 0;
-		tileScript.prop = 0;
+		tileScript.currentScore = 0;
 		mode = PlayerPrefs.GetString("Mode","classic");
 		if (mode == "arcade"){
 			Camera.main.GetComponent<moveTunnelForArcade>().enabled = true;

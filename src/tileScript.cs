@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Attached to each tile; score and prop are static, so they persist across scene loads until
+/// Attached to each tile; score and currentScore are static, so they persist across scene loads until
 /// tileCreator.Start resets them when a run starts.
 /// </summary>
 public class tileScript : MonoBehaviour {
@@ -12,7 +12,7 @@ public class tileScript : MonoBehaviour {
 	private string mode;
 	private float distance;
 	public static int score = 0;
-	public static int prop;
+	public static int currentScore;
 	private GameObject g;
 	private GameObject soundHandler;
 	private bool moveTunnel;
@@ -44,7 +44,7 @@ public class tileScript : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision col){
 		renderer.material.color = Color.red;
-		PlayerPrefs.SetInt("Score",prop);
+		PlayerPrefs.SetInt("Score",currentScore);
 		Application.LoadLevel(2);
   }	
 	
@@ -59,15 +59,15 @@ public class tileScript : MonoBehaviour {
 		// Row, as returned by FindGameObjectsWithTag; that order is what decides the target row.
 		if ((transform.renderer.enabled == true) && (transform.parent.name == gos[1].name)){
 			score = score + 1;
-			prop = score;
-			print ("Now=" + prop) ;
-			GameObject.Find("TimeInfo").GetComponent<GUIText>().text = prop.ToString();
+			currentScore = score;
+			print ("Now=" + currentScore) ;
+			GameObject.Find("TimeInfo").GetComponent<GUIText>().text = currentScore.ToString();
 			if (mode == "classic"){
 				g.GetComponent<TimerScript>().enabled = true;
 				GameObject.Find("tunnelParent").animation.Play("tunnelAnimation");
 				// The first tap only starts the timer and animation; the tunnel moves from the
 				// second correct tap on.
-				if (prop != 1){
+				if (currentScore != 1){
 					moveTunnelFunction();
 				}
 				soundHandler.GetComponent<tileClickSound>().playSoundClassic(transform.parent.name);
@@ -77,7 +77,7 @@ public class tileScript : MonoBehaviour {
 			}else if (mode == "zen"){
 				g.GetComponent<ZenModeTimer>().enabled = true;
 				GameObject.Find("tunnelParent").animation.Play("tunnelAnimation");
-				if (prop != 1){
+				if (currentScore != 1){
 					moveTunnelFunction();
 				}
 				soundHandler.GetComponent<tileClickSound>().playSoundClassic(transform.parent.name);
@@ -124,9 +124,9 @@ public class tileScript : MonoBehaviour {
 			// shows.
 			transform.renderer.enabled = true;
 			transform.renderer.material.color = Color.red;
-			PlayerPrefs.SetInt("Score",prop);
+			PlayerPrefs.SetInt("Score",currentScore);
 			if(mode == "arcade"){
-				BestScoreFunction(prop);
+				BestScoreFunction(currentScore);
 			}
 			Application.LoadLevel(2);
 		}
