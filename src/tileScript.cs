@@ -7,18 +7,18 @@ using System;
 /// </summary>
 public class tileScript : MonoBehaviour {
 	public float moveDelta;
-	private tileCreator tileCrtrScript;
-	private float d;
+	private tileCreator tileCreatorScript;
+	private float elapsedTime;
 	private string mode;
 	private float distance;
 	public static int score = 0;
 	public static int currentScore;
-	private GameObject g;
+	private GameObject timerObject;
 	private GameObject soundHandler;
 	private bool moveTunnel;
 	
 	void Start () {
-		g = GameObject.Find("TimerObject");
+		timerObject = GameObject.Find("TimerObject");
 		mode = PlayerPrefs.GetString("Mode");
 		soundHandler = GameObject.Find("SoundHandler");
 		if (mode == "classic"){
@@ -31,12 +31,12 @@ public class tileScript : MonoBehaviour {
 			GameObject.Find("TimerObject").GetComponent<ZenModeTimer>().enabled = false;
 		}
 		GameObject tileHandler = GameObject.Find("TileHandler");
-    	tileCrtrScript = tileHandler.GetComponent<tileCreator>();
-		GameObject R = GameObject.Find("row1");
-		GameObject R2 = GameObject.Find("row2");
+    	tileCreatorScript = tileHandler.GetComponent<tileCreator>();
+		GameObject firstRow = GameObject.Find("row1");
+		GameObject secondRow = GameObject.Find("row2");
 		// Half the row spacing, negative; moveTunnelFunction doubles it, so one correct tap moves
 		// the tunnel back by one row.
-		moveDelta = -1.0f * Vector3.Distance(R.transform.position,R2.transform.position)/2.0f;
+		moveDelta = -1.0f * Vector3.Distance(firstRow.transform.position,secondRow.transform.position)/2.0f;
 	}
 	
 	/// <summary>
@@ -63,7 +63,7 @@ public class tileScript : MonoBehaviour {
 			print ("Now=" + currentScore) ;
 			GameObject.Find("TimeInfo").GetComponent<GUIText>().text = currentScore.ToString();
 			if (mode == "classic"){
-				g.GetComponent<TimerScript>().enabled = true;
+				timerObject.GetComponent<TimerScript>().enabled = true;
 				GameObject.Find("tunnelParent").animation.Play("tunnelAnimation");
 				// The first tap only starts the timer and animation; the tunnel moves from the
 				// second correct tap on.
@@ -75,7 +75,7 @@ public class tileScript : MonoBehaviour {
           GameObject.Find("Cube").SetActive(false);
         }
 			}else if (mode == "zen"){
-				g.GetComponent<ZenModeTimer>().enabled = true;
+				timerObject.GetComponent<ZenModeTimer>().enabled = true;
 				GameObject.Find("tunnelParent").animation.Play("tunnelAnimation");
 				if (currentScore != 1){
 					moveTunnelFunction();
@@ -87,7 +87,6 @@ public class tileScript : MonoBehaviour {
 			}else if (mode == "arcade"){
 				soundHandler.GetComponent<tileClickSound>().playSound(transform.parent.name);
 			}
-			GameObject gg = GameObject.FindGameObjectWithTag("LastRow");
 			foreach( GameObject go in gos ){
 				GameObject.Destroy(transform.parent.gameObject);
 				GC.SuppressFinalize(this);
@@ -108,8 +107,8 @@ public class tileScript : MonoBehaviour {
 				print("this is 40Th");
 				if (mode == "classic"){
 					PlayerPrefs.SetString("GameComplete","Yes");
-					GameObject tinfo = GameObject.Find("TimerObject");
-					float theTime = tinfo.GetComponent<TimerScript>().time;
+					GameObject timer = GameObject.Find("TimerObject");
+					float theTime = timer.GetComponent<TimerScript>().time;
 					PlayerPrefs.SetFloat("YourTime",theTime);
 					BestTimerFunction(theTime);
 					Application.LoadLevel(2);
@@ -158,12 +157,12 @@ public class tileScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Counts elapsed seconds in d and reports true once more than t seconds have passed; d is
-	/// never reset here.
+	/// Counts elapsed seconds in elapsedTime and reports true once more than t seconds have passed;
+	/// elapsedTime is never reset here.
 	/// </summary>
 	bool delayFunc(int t){
-		if (d <= t){
-			d = d + 1 *Time.deltaTime;
+		if (elapsedTime <= t){
+			elapsedTime = elapsedTime + Time.deltaTime;
 			return false;
 		}else{
 			return true;
