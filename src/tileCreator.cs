@@ -31,11 +31,11 @@ public class tileCreator : MonoBehaviour {
 			GameObject.Find("tunnel1").transform.Translate(0.0f,0.0f,-3.9f);
 		}
 
-		GameObject R = GameObject.Find("row1");
-		GameObject R2 = GameObject.Find("row2");
+		GameObject firstRow = GameObject.Find("row1");
+		GameObject secondRow = GameObject.Find("row2");
 		// Row spacing is measured from two rows placed in the scene, so each new row is one
 		// spacing further along z.
-		dis = Vector3.Distance(R.transform.position,R2.transform.position);
+		dis = Vector3.Distance(firstRow.transform.position,secondRow.transform.position);
 		for(int i=1;i<loopCounter;i++){			
 			if (i < loopCounter - 1) {
 				// Exactly one object tagged LastRow must exist; each pass retags the old tail to

@@ -14,9 +14,9 @@ public class tileCreatorForArcadeMode : MonoBehaviour {
 	private float dis;
 	
 	void Start () {
-		GameObject R = GameObject.Find("row1");
-    GameObject R2 = GameObject.Find("row2");
-    dis = Vector3.Distance(R.transform.position,R2.transform.position);
+		GameObject firstRow = GameObject.Find("row1");
+    GameObject secondRow = GameObject.Find("row2");
+    dis = Vector3.Distance(firstRow.transform.position,secondRow.transform.position);
 		for(int i=1;i<241;i++){			
 			if (i < 240) {
 				lastRow = GameObject.FindGameObjectWithTag("LastRow");
