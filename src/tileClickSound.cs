@@ -26,19 +26,19 @@ public class tileClickSound : MonoBehaviour {
   /// name throws in int.Parse.
   /// </summary>
   public void playSound(string rowName){
-    int y = int.Parse(rowName);
+    int rowIndex = int.Parse(rowName);
 
-    int x = y % 26;
-      print (x);
-      Camera.main.audio.PlayOneShot(audioClips[x]);
+    int clipIndex = rowIndex % 26;
+      print (clipIndex);
+      Camera.main.audio.PlayOneShot(audioClips[clipIndex]);
   }
 
-  public void playSoundClassic(string rowNamee){
+  public void playSoundClassic(string rowName){
     if (selectedSound == "Standard"){
-      int y = int.Parse(rowNamee);
+      int rowIndex = int.Parse(rowName);
       
-      int x = y % 26;
-      print (x);
+      int clipIndex = rowIndex % 26;
+      print (clipIndex);
       // Standard picks a random clip; the parsed row index is computed but not used for the
       // choice.
       Camera.main.audio.PlayOneShot(audioClips[UnityEngine.Random.Range(0,26)]);
