@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class tunnelCreator : MonoBehaviour {
 	public GameObject tunnel;
-	private GameObject newTunel;
-	private GameObject lastTunel;
+	private GameObject newTunnel;
+	private GameObject lastTunnel;
 	private float distance;
 	
 	void Start () {
-		GameObject g1 = GameObject.Find("tunnel2");
-    GameObject g2 = GameObject.Find("tunnel3");
-    distance = Vector3.Distance(g1.transform.position,g2.transform.position);
+		GameObject firstTunnel = GameObject.Find("tunnel2");
+    GameObject secondTunnel = GameObject.Find("tunnel3");
+    distance = Vector3.Distance(firstTunnel.transform.position,secondTunnel.transform.position);
 	}
 	
 	void Update () {
@@ -21,12 +21,12 @@ public class tunnelCreator : MonoBehaviour {
 	/// to it; exactly one lastTunnel must exist or Find returns null.
 	/// </summary>
 	public void createTunnel(){
-		lastTunel = GameObject.FindGameObjectWithTag("lastTunnel");
-		lastTunel.tag = "Untagged";
-		newTunel = (GameObject)GameObject.Instantiate(tunnel, new Vector3(lastTunel.transform.position.x,lastTunel.transform.position.y,lastTunel.transform.position.z + distance), Quaternion.Euler(0.0f,0.0f,0.0f));
-		newTunel.tag = "lastTunnel";
+		lastTunnel = GameObject.FindGameObjectWithTag("lastTunnel");
+		lastTunnel.tag = "Untagged";
+		newTunnel = (GameObject)GameObject.Instantiate(tunnel, new Vector3(lastTunnel.transform.position.x,lastTunnel.transform.position.y,lastTunnel.transform.position.z + distance), Quaternion.Euler(0.0f,0.0f,0.0f));
+		newTunnel.tag = "lastTunnel";
 		// Each new section is parented to the previous one, so they form a chain and move
 		// together.
-		newTunel.transform.parent = lastTunel.transform;
+		newTunnel.transform.parent = lastTunnel.transform;
 	}
 }
