@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Attached to each tile; score and currentScore are static, so they persist across scene loads until
-/// tileCreator.Start resets them when a run starts.
+/// Attached to each tile; score and currentScore are static, so they persist across scene loads
+/// until tileCreator.Start resets them when a run starts.
 /// </summary>
 public class tileScript : MonoBehaviour {
 	public float moveDelta;
